@@ -1,0 +1,35 @@
+using UnityEngine;
+public class LocalHTMLSceneManager : MonoBehaviour {
+
+public string fileName;
+
+public string htmlText;
+
+public void LoadFromFile() {
+	UniWebView webView = CreateWebView();
+	webView.url = UniWebViewHelper.streamingAssetURLForPath(fileName);
+	webView.Load();
+	webView.Show();
+}
+
+public void LoadFromText() {
+	UniWebView webView = CreateWebView();
+	webView.LoadHTMLString(htmlText);
+	webView.Show();
+}
+
+/// <summary>
+/// Reuses a GameObject named "WebView" if one exists, but adds a new UniWebView component on every
+/// call.
+/// </summary>
+UniWebView CreateWebView() {
+	GameObject go = GameObject.Find("WebView");
+	if (go == null) {
+		go = new GameObject("WebView");
+	}
+	
+	UniWebView webView = go.AddComponent<UniWebView>();
+	webView.toolBarShow = true;
+	return webView;
+}
+}

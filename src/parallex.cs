@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class parallex : MonoBehaviour {
+
+    Vector3 pos;
+	// Use this for initialization
+	void Start () {
+        pos = transform.position;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Lerp clamps t to 1, so x becomes -offSet.x/5. An offset of 10 gives -2.
+        transform.position = Vector3.Lerp(new Vector3(pos.x, 0,0), new Vector3(-parallex1.offSet.x/5, 0,0), 2);
+	}
+}

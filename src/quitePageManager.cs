@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class quitePageManager : MonoBehaviour {
+
+    public GameObject gm;
+    int i;
+    bool closeYes, closeNo;
+	// Use this for initialization
+	void Start () {
+        gm.GetComponent<Animator>().enabled = true;
+        gm.GetComponent<Animator>().Play("quiteDialogOpen");
+        i = 0;
+        closeYes = false;
+        closeNo = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // i counts 70 frames after a choice so the close animation can play before quitting or
+        // going home. Both paths share i.
+        if(closeYes == true){
+            if (i >= 70)
+            {
+                Application.Quit();
+            }
+            i++;
+        }
+        if (closeNo == true)
+        {
+            if (i >= 70)
+            {
+                Application.LoadLevel("homePage");
+            }
+            i++;
+        }
+	}
+
+    public void yes()
+    {
+        gm.GetComponent<Animator>().StopPlayback();
+        gm.GetComponent<Animator>().Play("quiteDialogClose");
+        closeYes = true;
+    }
+    public void no()
+    {
+        gm.GetComponent<Animator>().StopPlayback();
+        gm.GetComponent<Animator>().Play("quiteDialogClose");
+        closeNo = true;
+    }
+
+    /// <summary>
+    /// rateIt can return null for an unhandled CID.
+    /// </summary>
+    public void like()
+    {
+        Application.OpenURL(CID_PID_DefaultData.rateIt());
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Right face. Points for its hits are scored in leftFace.NextRound. Only its first wall contact
+/// per round counts, and none if the left face already hit.
+/// </summary>
+public class rightFace : MonoBehaviour {
+
+    public static bool face2hit = false;
+    public static int count2;
+
+    bool hitOnece;
+    public  Transform explosionPrefab;
+	// Use this for initialization
+	void Start () {
+        face2hit = false;
+        hitOnece = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.tag == "wall" && hitOnece == false)
+        {
+            if (leftFace.face1hit == false)
+            {
+                face2hit = true;
+                ContactPoint2D con;
+                con = col.contacts[0];
+                Quaternion rot = Quaternion.FromToRotation(Vector3.up, con.normal);
+                Vector3 pos = con.point;
+                Instantiate(explosionPrefab, pos, rot);
+            }
+            hitOnece = true;
+        }
+    }
+}
