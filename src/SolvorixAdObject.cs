@@ -48,6 +48,7 @@ public class SolvorixAdObject : MonoBehaviour {
 			LogScript.log11 = SystemInfo.deviceName;
 			LogScript.log12 = SystemInfo.deviceModel;
 			previousScene = Application.loadedLevelName;
+			Instantiate(GetInfoPrefab);
 			CallAdsInRegularIntervals();
 			
 			DontDestroyOnLoad(gameObject);

@@ -12,7 +12,7 @@ public class aboutPageDescription : MonoBehaviour {
 		// Needs a TextMesh on this object. The static tm refers to the last instance started.
 		tm = gameObject.GetComponent<TextMesh> ();
 
-		if (CID == 10003) {
+		if (CID_PID.CID == 10003) {
 			restText = "crazy wrestle fun\n\n" +
 				"License Version 1.2\n" +
 				"Powered by Northwind Studio\n" +

@@ -45,7 +45,7 @@ public class homePageManager : MonoBehaviour {
     }
     public void sound()
     {
-
+        AudioListener.pause = !AudioListener.pause;
     }
     /// <summary>
     /// onePlayer is static, so the game scene reads it from here. Both control scripts, the button
