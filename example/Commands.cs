@@ -10,17 +10,18 @@ public static class Commands
 {
 	public const string Help = "frames N | tap NAME | touch TAG | touch X Y | release | key Escape | hit A B | click NAME | link URL";
 
-	// Runs one command and, but for frames, one frame after it. False for a command it does not know.
+	// Runs one command in one frame (frames N: N frames). False for a command it does not know.
 	public static bool Do(string line)
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		Action events = null;
 		switch (w.Length == 0 ? "" : w[0])
 		{
 			case "frames":
 				Host.Frames(w.Length > 1 ? int.Parse(w[1]) : 1);
 				return true;
 			case "tap":
-				Host.Live().First(o => o.activeInHierarchy && o.components.Any(c => c is MonoBehaviour && c.GetType().GetMethod(w[1]) != null)).SendMessage(w[1]);
+				events = () => Host.Live().First(o => o.activeInHierarchy && o.components.Any(c => c is MonoBehaviour && c.GetType().GetMethod(w[1]) != null)).SendMessage(w[1]);
 				break;
 			case "touch":
 				Host.Touch(w.Length > 2 ? new Vector2(float.Parse(w[1]), float.Parse(w[2]))
@@ -33,18 +34,18 @@ public static class Commands
 				Host.PressKey(Enum.Parse<KeyCode>(w[1]));
 				break;
 			case "hit":
-				Host.Collide(Named(w[1]), Named(w[2]));
+				events = () => Host.Collide(Named(w[1]), Named(w[2]));
 				break;
 			case "click":
-				Host.Click(Named(w[1]));
+				events = () => Host.Click(Named(w[1]));
 				break;
 			case "link":
-				Views().Where(v => v.shown).OrderByDescending(v => v.page != null && v.page.Contains(w[1])).First().FollowLink(w[1]);
+				events = () => Views().Where(v => v.shown).OrderByDescending(v => v.page != null && v.page.Contains(w[1])).First().FollowLink(w[1]);
 				break;
 			default:
 				return false;
 		}
-		Host.Frame();
+		Host.Frame(events);
 		return true;
 	}
 
