@@ -58,10 +58,11 @@ public class AdTests
 		Start("homePage");
 		Run("frames 3");
 		UniWebView top = Banner("TopAd");
+		GameObject manager = GameObject.Find("AdManager(Clone)");
 		string page = top.page;
 		int requests = Ads.requests.Count;
 		Run("frames 1300");
-		Assert.False(top);
+		Assert.False(top || manager);
 		Assert.Equal(requests + 1, Ads.requests.Count);
 		Assert.EndsWith("&googleIdVal=" + com.solvorix.googleadid.UserActivity.CallAdId(null), Ads.requests.Last());
 		Assert.NotEqual(page, Banner("TopAd").page);

@@ -42,6 +42,7 @@ public class GameTests
 		Assert.Equal("legAnime1", State("rightLeg"));
 		Run("tap PlayerTwo", "frames 1");
 		Assert.Equal("gamePage", Application.loadedLevelName);
+		Assert.True(homePageManager.twoPlayer && !homePageManager.onePlayer);
 		Assert.True(Get<SpriteRenderer>("button1").enabled);
 		Assert.Null(State("leftLeg"));
 
