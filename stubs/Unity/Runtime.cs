@@ -44,7 +44,8 @@ namespace UnityEngine
 	{
 		static string Read(string path, string otherwise)
 		{
-			return File.Exists(path) && File.ReadAllText(path).Trim() != "" ? File.ReadAllText(path).Trim() : otherwise;
+			string text = File.Exists(path) ? File.ReadAllText(path).Trim() : "";
+			return text != "" ? text : otherwise;
 		}
 		public static string deviceUniqueIdentifier { get { return Read("/etc/machine-id", Environment.MachineName); } }
 		public static string deviceName { get { return Environment.MachineName; } }
