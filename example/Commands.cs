@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public static class Commands
 {
-	public const string Help = "frames N | tap NAME | touch TAG | touch X Y | release | key Escape | hit A B | click NAME | link URL";
+	public const string Help = "frames N | tap NAME | touch TAG | touch X Y | release [FINGER] | key Escape | hit A B | click NAME | link URL";
 
 	// Runs one command in one frame (frames N: N frames). False for a command it does not know.
 	public static bool Do(string line)
@@ -28,7 +28,7 @@ public static class Commands
 					: (Vector2)Camera.main.WorldToScreenPoint(Host.Live().First(o => o.tag == w[1] && o.activeInHierarchy).transform.position));
 				break;
 			case "release":
-				Host.Release();
+				Host.Release(w.Length > 1 ? int.Parse(w[1]) : -1);
 				break;
 			case "key":
 				Host.PressKey(Enum.Parse<KeyCode>(w[1]));

@@ -10,6 +10,7 @@ public class player1control : MonoBehaviour {
     Rigidbody2D rb;
     public static bool st1 = false;
     bool force;
+    int fingerId;
     RaycastHit2D hit;
     public GameObject obj;
     public static bool plTouch1;
@@ -69,11 +70,12 @@ public class player1control : MonoBehaviour {
                                     st1 = true;
                                     plTouch1 = true;
                                     foot1 = true;
+                                    fingerId = touch.fingerId;
                                 }
                             }
-                            // Any ending touch releases the leg, not only one that began on
-                            // button1.
-                            if (touch.phase == TouchPhase.Ended)
+                            // Only the finger that pressed button1 releases the leg when it
+                            // lifts.
+                            if (touch.phase == TouchPhase.Ended && touch.fingerId == fingerId)
                             {
                                 anim.StopPlayback();
                                 anim.Play("legHitBack");

@@ -11,6 +11,7 @@ public class player2Control : MonoBehaviour {
    public static  bool st2;
     public static bool plTouch2 = false;
     bool force;
+    int fingerId;
     RaycastHit2D hit;
     public GameObject obj;
     public static bool foot2;
@@ -51,10 +52,11 @@ public class player2Control : MonoBehaviour {
                                 st2 = true;
                                 plTouch2 = true;
                                 foot2 = true;
+                                fingerId = touch.fingerId;
                             }
                         }
-                        // Same release rule as the left figure: any ending touch clears force.
-                        if (touch.phase == TouchPhase.Ended)
+                        // Same release rule as the left figure: only the finger that pressed button2 clears force.
+                        if (touch.phase == TouchPhase.Ended && touch.fingerId == fingerId)
                         {
                             anim.StopPlayback();
                             anim.Play("legHitBack");

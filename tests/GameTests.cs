@@ -80,7 +80,7 @@ public class GameTests
 		TwoPlayers("rays");
 		Run("hit leftLeg wall");
 		Assert.Equal(Vector2.zero, Velocity("leftLeg"));
-		Run("touch button1", "hit leftLeg wall", "touch button2", "hit rightLeg wall");
+		Run("touch button1", "touch 300 400", "release 1", "hit leftLeg wall", "touch button2", "touch 300 400", "release 0", "hit rightLeg wall");
 		Assert.Equal(new Vector2(2, 15), Velocity("leftLeg"));
 		Assert.Equal(new Vector2(-2, 15), Velocity("rightLeg"));
 	}
