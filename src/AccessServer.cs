@@ -32,6 +32,11 @@ public class AccessServer : MonoBehaviour
 		yield return www;
 		try
 		{
+		//a failed request creates no ads; the catch below starts the timer for the next try
+		if (!string.IsNullOrEmpty(www.error))
+		{
+			throw new System.Exception(www.error);
+		}
 		//Response received successfully
 		_adFullPath = www.text;
 		string[] adlist = new string[2];

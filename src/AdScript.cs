@@ -165,7 +165,7 @@ public class AdScript : MonoBehaviour
 				}
 			}
 		} 
-		else if (dpi >= 162 && dpi < 180) 
+		else if (dpi > 161 && dpi < 180) 
 		{
 			res = 1.0f;
 		} 

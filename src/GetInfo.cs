@@ -57,9 +57,11 @@ public class GetInfo : MonoBehaviour {
 	//connect to jar file
 	public void CallAd()
 	{
-		AndroidJavaClass jclass = new AndroidJavaClass("com.solvorix.googleadid.UserActivity");
-		GoogleAdId = jclass.CallStatic<string>("CallAdId", playerActivityContext);
-		UserAgent = jclass.CallStatic<string>("GetUserAgent");
+		using (AndroidJavaClass jclass = new AndroidJavaClass("com.solvorix.googleadid.UserActivity"))
+		{
+			GoogleAdId = jclass.CallStatic<string>("CallAdId", playerActivityContext);
+			UserAgent = jclass.CallStatic<string>("GetUserAgent");
+		}
 		LogScript.log7 = GoogleAdId;
 		LogScript.log8 = UserAgent;
 		SolvorixAdObject.GoogleAdId = GoogleAdId;

@@ -19,8 +19,7 @@ public void LoadFromText() {
 }
 
 /// <summary>
-/// Reuses a GameObject named "WebView" if one exists, but adds a new UniWebView component on every
-/// call.
+/// Reuses a GameObject named "WebView" and its UniWebView component if they exist.
 /// </summary>
 UniWebView CreateWebView() {
 	GameObject go = GameObject.Find("WebView");
@@ -28,7 +27,10 @@ UniWebView CreateWebView() {
 		go = new GameObject("WebView");
 	}
 	
-	UniWebView webView = go.AddComponent<UniWebView>();
+	UniWebView webView = go.GetComponent<UniWebView>();
+	if (webView == null) {
+		webView = go.AddComponent<UniWebView>();
+	}
 	webView.toolBarShow = true;
 	return webView;
 }

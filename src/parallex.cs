@@ -10,7 +10,7 @@ public class parallex : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Lerp clamps t to 1, so x becomes -offSet.x/5. An offset of 10 gives -2.
-        transform.position = Vector3.Lerp(new Vector3(pos.x, 0,0), new Vector3(-parallex1.offSet.x/5, 0,0), 2);
+        // Lerp clamps t to 1, so x moves -offSet.x/5 from its start. An offset of 10 gives -2.
+        transform.position = Vector3.Lerp(pos, pos + new Vector3(-parallex1.offSet.x/5, 0,0), 2);
 	}
 }

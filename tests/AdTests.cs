@@ -76,7 +76,7 @@ public class AdTests
 		gone.Stop();
 		Start("homePage", gone);
 		Run("frames 3");
-		Assert.Equal("", Banner("TopAd").page);
+		Assert.Equal(0, Count("TopAd"));
 		Proxy(Ads);
 		int requests = Ads.requests.Count;
 		Run("frames 1300");

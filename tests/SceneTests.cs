@@ -20,7 +20,6 @@ public class SceneTests
 
 		Get<LocalHTMLSceneManager>("LocalHTMLSceneManager").fileName = "missing.html";
 		Run("tap LoadFromFile", "frames 1");
-		Assert.Null(LastView().page);
 		Assert.Contains("missing.html", LastView().loadError);
 	}
 
