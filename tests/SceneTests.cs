@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,21 +5,20 @@ using static Play;
 
 public class SceneTests
 {
-	static UniWebView LastView() { return GameObject.Find("WebView").components.OfType<UniWebView>().Last(); }
-
 	[Fact]
 	public void LocalHtmlSceneShowsTheStreamingAssetPageOrTheText()
 	{
 		Start("LocalHTMLScene");
 		Run("tap LoadFromFile", "frames 1");
-		Assert.True(LastView().toolBarShow && LastView().shown);
-		Assert.Contains("<h1>Local page</h1>", LastView().page);
+		UniWebView view = Get<UniWebView>("WebView");
+		Assert.True(view.toolBarShow && view.shown);
+		Assert.Contains("<h1>Local page</h1>", view.page);
 		Run("tap LoadFromText", "frames 1");
-		Assert.Equal(Get<LocalHTMLSceneManager>("LocalHTMLSceneManager").htmlText, LastView().page);
+		Assert.Equal(Get<LocalHTMLSceneManager>("LocalHTMLSceneManager").htmlText, view.page);
 
 		Get<LocalHTMLSceneManager>("LocalHTMLSceneManager").fileName = "missing.html";
 		Run("tap LoadFromFile", "frames 1");
-		Assert.Contains("missing.html", LastView().loadError);
+		Assert.Contains("missing.html", view.loadError);
 	}
 
 	[Fact]
