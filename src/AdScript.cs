@@ -15,10 +15,10 @@ public class AdScript : MonoBehaviour
 	public bool cns;
 	public int cn;
 
-	bool shudshow;
+	bool shouldShow;
 
-	bool temp;
-	bool temp1;
+	bool lastEnableTopAds;
+	bool lastEnableBottomAds;
 
 	// Use this for initialization
 	void Awake () 
@@ -28,8 +28,8 @@ public class AdScript : MonoBehaviour
 	void Start () 
 	{
 		//for updating enable disable from user properties
-		temp = SolvorixAdObject.EnableTopAds;
-		temp1 = SolvorixAdObject.EnableBottomAds;
+		lastEnableTopAds = SolvorixAdObject.EnableTopAds;
+		lastEnableBottomAds = SolvorixAdObject.EnableBottomAds;
 
 		_webView = GetComponent<UniWebView> ();
 		if (_webView == null) 
@@ -78,7 +78,7 @@ public class AdScript : MonoBehaviour
 					cn = 0;
 					_webView.Hide ();
 					_webView.InsetsForScreenOreitation += InsetsForScreenOreitation;
-					if (shudshow )
+					if (shouldShow)
 					{
 						_webView.Show ();
 					}
@@ -94,32 +94,32 @@ public class AdScript : MonoBehaviour
 		{
 			if (isTop) 
 			{
-				if (temp != SolvorixAdObject.EnableTopAds) 
+				if (lastEnableTopAds != SolvorixAdObject.EnableTopAds) 
 				{
 					if (SolvorixAdObject.EnableTopAds == false) 
 					{
 						_webView.Hide ();
-						shudshow = false;
+						shouldShow = false;
 					} else
 					{
 						_webView.Show ();
-						shudshow = true;
+						shouldShow = true;
 					}
-					temp = SolvorixAdObject.EnableTopAds;
+					lastEnableTopAds = SolvorixAdObject.EnableTopAds;
 				}	
 			}
-			else if (temp1 != SolvorixAdObject.EnableBottomAds)
+			else if (lastEnableBottomAds != SolvorixAdObject.EnableBottomAds)
 			{
 				if (SolvorixAdObject.EnableBottomAds == false) 
 				{
 					_webView.Hide ();
-					shudshow = false;
+					shouldShow = false;
 				} else
 				{
 					_webView.Show ();
-					shudshow = true;
+					shouldShow = true;
 				}
-				temp1 = SolvorixAdObject.EnableBottomAds;
+				lastEnableBottomAds = SolvorixAdObject.EnableBottomAds;
 			}
 		}
 	}
@@ -139,8 +139,7 @@ public class AdScript : MonoBehaviour
 	{
 
 		float res = 0.0f;
-		float dpi = new float();
-		dpi = Screen.dpi;
+		float dpi = Screen.dpi;
 		LogScript.log1 = ""+ dpi;
 		if (dpi <= 161) 
 		{
@@ -187,15 +186,15 @@ public class AdScript : MonoBehaviour
 			{						//this ad banner adjustment in center according to device
 				if (orientation == UniWebViewOrientation.LandScape) 
 				{
-					return new UniWebViewEdgeInsets ((int)0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
+					return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
 				} else 
 				{
-					return new UniWebViewEdgeInsets ((int)0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
+					return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
 				}
 			} else 
 			{
 				//this ad banner adjustment in custom place accorfing to user input
-				return new UniWebViewEdgeInsets ((int)(0), (int)(SolvorixAdObject.TopAdPosLeft), (int)(UniWebViewHelper.screenHeight - (0) - (65 * res)), (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.TopAdPosLeft + 340 * res)));
+				return new UniWebViewEdgeInsets (0, (int)SolvorixAdObject.TopAdPosLeft, (int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.TopAdPosLeft + 340 * res)));
 			}
 		} else 
 		{
@@ -203,15 +202,15 @@ public class AdScript : MonoBehaviour
 			{						//this ad banner adjustment in center according to device
 				if (orientation == UniWebViewOrientation.LandScape) 
 				{
-					return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(0), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
+					return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), 0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
 				}  else 
 				{
-					return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), (int)(0), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
+					return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res), 0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * res));
 				}
 			} else 
 			{
 				//this ad banner adjustment in custom place accorfing to user input
-				return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)(SolvorixAdObject.BottomAdPosLeft), (int)(0), (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.BottomAdPosLeft + 340 * res)));
+				return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight - (65 * res)), (int)SolvorixAdObject.BottomAdPosLeft, 0, (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.BottomAdPosLeft + 340 * res)));
 			}
 		}
 	}
@@ -245,11 +244,11 @@ public class AdScript : MonoBehaviour
 				if (SolvorixAdObject.EnableTopAds == false)
 				{
 					_webView.Hide ();
-					shudshow = false;
+					shouldShow = false;
 				} else
 				{
 					_webView.Show ();
-					shudshow = true;
+					shouldShow = true;
 				}
 				
 			}
@@ -258,11 +257,11 @@ public class AdScript : MonoBehaviour
 				if (SolvorixAdObject.EnableBottomAds == false) 
 				{
 					_webView.Hide ();
-					shudshow = false;
+					shouldShow = false;
 				} else
 				{
 					_webView.Show ();
-					shudshow = true;
+					shouldShow = true;
 				}
 			}
 		}
