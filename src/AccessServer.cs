@@ -23,11 +23,10 @@ public class AccessServer : MonoBehaviour
     //connect to server and fetch ads
 	IEnumerator Start () 
     {
-		string url = null;
 		string id = SystemInfo.deviceUniqueIdentifier;
 
 		//request for Ads
-		url = "http://ads.example/ads/AndroidHAdsReqv1.aspx?pid="+SolvorixAdObject.pid+"&imeiVal=" + id + "&googleIdVal=" + SolvorixAdObject.GoogleAdId;
+		string url = "http://ads.example/ads/AndroidHAdsReqv1.aspx?pid="+SolvorixAdObject.pid+"&imeiVal=" + id + "&googleIdVal=" + SolvorixAdObject.GoogleAdId;
 		WWW www = new WWW (url);
 		yield return www;
 		try
@@ -39,8 +38,7 @@ public class AccessServer : MonoBehaviour
 		}
 		//Response received successfully
 		_adFullPath = www.text;
-		string[] adlist = new string[2];
-		adlist = _adFullPath.Split (new string[]{"~~~~~"}, System.StringSplitOptions.None);
+		string[] adlist = _adFullPath.Split (new string[]{"~~~~~"}, System.StringSplitOptions.None);
 		if(adlist.Length < 2)
 		{
 			adlist = new string[]{ adlist[0], adlist[0] };
@@ -54,9 +52,8 @@ public class AccessServer : MonoBehaviour
 		Debug.Log("Array "+adlist[1]);
 
 		//String spliting to get Top Ad and Bottom Ad
-		string[] topAd = new string[3];
-		topAd = adlist[0].Split (new string[]{ ":::::"}, System.StringSplitOptions.None);
-		string[] bottomAd = new string[3];
+		string[] topAd = adlist[0].Split (new string[]{ ":::::"}, System.StringSplitOptions.None);
+		string[] bottomAd;
 		try
 		{
 			bottomAd = adlist[1].Split (new string[]{ ":::::"}, System.StringSplitOptions.None);

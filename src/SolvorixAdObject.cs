@@ -83,11 +83,11 @@ public class SolvorixAdObject : MonoBehaviour {
 	{
 		//create a object with access server script attached
 		GameObject adInstance = Instantiate(AdManager, Vector3.zero, Quaternion.identity)as GameObject;
-		AccessServer rs = adInstance.GetComponent<AccessServer>();
+		AccessServer accessServer = adInstance.GetComponent<AccessServer>();
 		//pass timing and enable or disbale to accessServer before start() function
-		rs.CountDown = AdRefreshTime;
-		rs.TopAdEnable = EnableTopAds;
-		rs.BottomAdEnable = EnableBottomAds;
+		accessServer.CountDown = AdRefreshTime;
+		accessServer.TopAdEnable = EnableTopAds;
+		accessServer.BottomAdEnable = EnableBottomAds;
 		LogScript.log1 = " AdManager Created ";
 	}
 	//test lod purpose only
