@@ -26,43 +26,44 @@ public class gamePageManager : MonoBehaviour {
 	/// <summary>
 	/// Static, so it survives scene reloads and each load of the game page advances one background.
 	/// </summary>
-	static int i = 0;
+	static int backgroundNumber = 0;
 
 	public static bool pause;
 	bool waitResume = false;
-	int j;
+	int resumeFrames;
 	int k = 0;
 
 	// Use this for initialization
 	void Start () {
 		k = 0;
-		i++;
+		backgroundNumber++;
 
 		pause = false;
 		waitResume = false;
 		// Kept disabled so the pause dialog stays still until a pause starts.
 		pauseDialog.GetComponent<Animator> ().enabled = false;
 	
-		// Loads one to nine show BG1 to BG9. Load nine resets i to 0, so load ten shows BG1 again.
-		if (i == 1) {
+		// Loads one to nine show BG1 to BG9. Load nine resets backgroundNumber to 0, so load ten shows
+		// BG1 again.
+		if (backgroundNumber == 1) {
 			Instantiate (BG1);
-		} else if (i == 2) {
+		} else if (backgroundNumber == 2) {
 			Instantiate (BG2);
-		} else if (i == 3) {
+		} else if (backgroundNumber == 3) {
 			Instantiate (BG3);
-		} else if (i == 4) {
+		} else if (backgroundNumber == 4) {
 			Instantiate (BG4);
-		} else if (i == 5) {
+		} else if (backgroundNumber == 5) {
 			Instantiate (BG5);
-		} else if (i == 6) {
+		} else if (backgroundNumber == 6) {
 			Instantiate (BG6);
-		} else if (i == 7) {
+		} else if (backgroundNumber == 7) {
 			Instantiate (BG7);
-		} else if (i == 8) {
+		} else if (backgroundNumber == 8) {
 			Instantiate (BG8);
-		} else if (i == 9) {
+		} else if (backgroundNumber == 9) {
 			Instantiate (BG9);
-			i = 0;
+			backgroundNumber = 0;
 		}
 	}
 	
@@ -70,7 +71,7 @@ public class gamePageManager : MonoBehaviour {
 	void Update () {
 		if (waitResume == true) {
 			// Bodies stay frozen for 60 Update frames so the close animation can play first.
-			if (j >= 60) {
+			if (resumeFrames >= 60) {
 				pause = false;
 
 				gm1.GetComponent<Rigidbody2D> ().isKinematic = false;
@@ -82,10 +83,10 @@ public class gamePageManager : MonoBehaviour {
 				gm5.GetComponent <Rigidbody2D> ().isKinematic = false;
 				gm6.GetComponent <Rigidbody2D> ().isKinematic = false;
 
-				j = 0;
+				resumeFrames = 0;
 				waitResume = false;
 			}
-			j++;
+			resumeFrames++;
 		}
 
 		// Re-freezes the bodies every frame while this flag holds, overriding any resume. Pausing

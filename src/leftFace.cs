@@ -20,13 +20,13 @@ public class leftFace : MonoBehaviour {
     public static int count1;
 
     bool winbool, roundBool;
-    int i, j;
+    int framesAfterHit, j;
 
     bool nextRoundFlag;
     public  Transform explosionPrefab;
 
     public static bool winDialog = false;
-    bool r;
+    bool bodiesReleased;
 
 	// Use this for initialization
 	void Start () {
@@ -42,34 +42,34 @@ public class leftFace : MonoBehaviour {
         winDialog = false;
         winbool = false;
         roundBool = false;
-        i = 0;
+        framesAfterHit = 0;
         j = 0;
         nextRoundFlag = false;
         hitOnce = false;
-        r = false;
+        bodiesReleased = false;
 
         showStar();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        // r makes this release happen once per scene load.
-        if (player1control.st1 && player2Control.st2 && wait >= 50 && r == false)
+        // bodiesReleased makes this release happen once per scene load.
+        if (player1control.st1 && player2Control.st2 && wait >= 50 && bodiesReleased == false)
         {
             gameO1.GetComponent<Rigidbody2D>().isKinematic = false;
             gameO2.GetComponent<Rigidbody2D>().isKinematic = false;
-            r = true;
+            bodiesReleased = true;
         }
         wait++;
-        // Until a face hits the wall, each frame checks for a hit. After that, i counts 100 frames
-        // so the logo animation can play before the scene changes.
+        // Until a face hits the wall, each frame checks for a hit. After that, framesAfterHit counts
+        // 100 frames so the logo animation can play before the scene changes.
         if (!nextRoundFlag)
         {
             NextRound();
         }
         else
         {
-            if (i >= 100)
+            if (framesAfterHit >= 100)
             {
                 // A side reaching five ends the match. Otherwise the same scene reloads for the
                 // next round, and Start resets the per-round flags.
@@ -82,7 +82,7 @@ public class leftFace : MonoBehaviour {
                     Application.LoadLevel(Application.loadedLevel);
                 }
             }
-            i++;
+            framesAfterHit++;
         }
         Debug.Log("count1: "+count1+"  count2: "+rightFace.count2);
 

@@ -3,35 +3,35 @@ using UnityEngine;
 public class quitePageManager : MonoBehaviour {
 
     public GameObject gm;
-    int i;
+    int closeFrames;
     bool closeYes, closeNo;
 	// Use this for initialization
 	void Start () {
         gm.GetComponent<Animator>().enabled = true;
         gm.GetComponent<Animator>().Play("quiteDialogOpen");
-        i = 0;
+        closeFrames = 0;
         closeYes = false;
         closeNo = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        // i counts 70 frames after a choice so the close animation can play before quitting or
-        // going home. Both paths share i.
+        // closeFrames counts 70 frames after a choice so the close animation can play before quitting
+        // or going home. Both paths share closeFrames.
         if(closeYes == true){
-            if (i >= 70)
+            if (closeFrames >= 70)
             {
                 Application.Quit();
             }
-            i++;
+            closeFrames++;
         }
         if (closeNo == true)
         {
-            if (i >= 70)
+            if (closeFrames >= 70)
             {
                 Application.LoadLevel("homePage");
             }
-            i++;
+            closeFrames++;
         }
 	}
 

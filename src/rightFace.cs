@@ -9,12 +9,12 @@ public class rightFace : MonoBehaviour {
     public static bool face2hit = false;
     public static int count2;
 
-    bool hitOnece;
+    bool hitOnce;
     public  Transform explosionPrefab;
 	// Use this for initialization
 	void Start () {
         face2hit = false;
-        hitOnece = false;
+        hitOnce = false;
 	}
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class rightFace : MonoBehaviour {
 
     void OnCollisionEnter2D(Collision2D col)
     {
-        if (col.gameObject.tag == "wall" && hitOnece == false)
+        if (col.gameObject.tag == "wall" && hitOnce == false)
         {
             if (leftFace.face1hit == false)
             {
@@ -35,7 +35,7 @@ public class rightFace : MonoBehaviour {
                 Vector3 pos = con.point;
                 Instantiate(explosionPrefab, pos, rot);
             }
-            hitOnece = true;
+            hitOnce = true;
         }
     }
 }

@@ -19,7 +19,7 @@ public class touchButtonScript : MonoBehaviour {
         {
             spr = GetComponent<SpriteRenderer>();
             spr.enabled = true;
-            s1();
+            showReleased();
         }
 	}
 	
@@ -29,18 +29,18 @@ public class touchButtonScript : MonoBehaviour {
         if(homePageManager.onePlayer == false){
         if (player1control.plTouch1 == true)
         {
-            s2();
+            showPressed();
         }
         else
-            s1();
+            showReleased();
         }
 	}
 
-    void s1()
+    void showReleased()
     {
         spr.sprite = sp1;
     }
-    void s2()
+    void showPressed()
     {
         spr.sprite = sp2;
     }

@@ -9,24 +9,24 @@ public class touchButtonScript2 : MonoBehaviour {
 	void Start () {
         // Always shown, because the right figure takes touch input in both modes.
         spr = GetComponent<SpriteRenderer>();
-        s1();
+        showReleased();
 	}
 	
 	// Update is called once per frame
 	void Update () {
         if (player2Control.plTouch2 == true)
         {
-            s2();
+            showPressed();
         }
         else
-            s1();
+            showReleased();
 	}
 
-    void s1()
+    void showReleased()
     {
         spr.sprite = sp1;
     }
-    void s2()
+    void showPressed()
     {
         spr.sprite = sp2;
     }

@@ -1,18 +1,18 @@
 using UnityEngine;
 
 public class waterDropDestroy : MonoBehaviour {
-	int i;
+	int frameCount;
 	
 	void Start () {
-		i = 0;
+		frameCount = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(i >= 60)
+		if(frameCount >= 60)
 		{
 			Destroy(gameObject);
 		}
-		i++;
+		frameCount++;
 	}
 }

@@ -11,14 +11,14 @@ public class winnerManager : MonoBehaviour {
     public GameObject star21, star22, star23, star24, star25;
 
     bool homeBool, restartBool;
-    int i;
+    int closeFrames;
 	// Use this for initialization
 	void Start () {
         gm.GetComponent<Animator>().enabled = true;
         gm.GetComponent<Animator>().Play("winnerDialog");
         homeBool = false;
         restartBool = false;
-        i = 0;
+        closeFrames = 0;
 
         // In one-player mode the left side is automatic, so count1 reaching five means the human
         // lost. Any other result counts as a right-side win.
@@ -55,7 +55,7 @@ public class winnerManager : MonoBehaviour {
             // Waits 100 frames for the close animation. Scores and st1/st2 are cleared here
             // because leftFace's Start does not clear them. The next game then starts at 0–0 and
             // waits again for both first kicks.
-            if (i >= 100)
+            if (closeFrames >= 100)
             {
                 Application.LoadLevel("homePage");
                 leftFace.count1 = 0;
@@ -63,12 +63,12 @@ public class winnerManager : MonoBehaviour {
                 player1control.st1 = false;
                 player2Control.st2 = false;
             }
-            i++;
+            closeFrames++;
         }
         if (restartBool == true)
         {
             // Same reset as the home path, before restarting.
-            if (i >= 100)
+            if (closeFrames >= 100)
             {
                 Application.LoadLevel("gamePage");
                 leftFace.count1 = 0;
@@ -76,7 +76,7 @@ public class winnerManager : MonoBehaviour {
                 player1control.st1 = false;
                 player2Control.st2 = false;
             }
-            i++;
+            closeFrames++;
         }
 	}
 
@@ -109,27 +109,27 @@ public class winnerManager : MonoBehaviour {
 
         if (leftFace.count1 == 5)
         {
-            int j = leftFace.count1 - rightFace.count2;
+            int margin = leftFace.count1 - rightFace.count2;
 
-            if (j == 1)
+            if (margin == 1)
             {
                 star1.GetComponent<UISprite>().enabled = true;
 
             }
-            else if (j == 2)
+            else if (margin == 2)
             {
                 star1.GetComponent<UISprite>().enabled = true;
                 star2.GetComponent<UISprite>().enabled = true;
 
             }
-            else if (j == 3)
+            else if (margin == 3)
             {
 
                 star1.GetComponent<UISprite>().enabled = true;
                 star2.GetComponent<UISprite>().enabled = true;
                 star3.GetComponent<UISprite>().enabled = true;
             }
-            else if (j == 4)
+            else if (margin == 4)
             {
                 star1.GetComponent<UISprite>().enabled = true;
                 star2.GetComponent<UISprite>().enabled = true;
@@ -137,7 +137,7 @@ public class winnerManager : MonoBehaviour {
                 star4.GetComponent<UISprite>().enabled = true;
 
             }
-            else if (j == 5)
+            else if (margin == 5)
             {
 
                 star1.GetComponent<UISprite>().enabled = true;
@@ -150,30 +150,30 @@ public class winnerManager : MonoBehaviour {
 
         else
         {
-            int j = rightFace.count2 - leftFace.count1;
-            if (j == 1)
+            int margin = rightFace.count2 - leftFace.count1;
+            if (margin == 1)
             {
                 star21.GetComponent<UISprite>().enabled = true;
             }
-            else if (j == 2)
+            else if (margin == 2)
             {
                 star21.GetComponent<UISprite>().enabled = true;
                 star22.GetComponent<UISprite>().enabled = true;
             }
-            else if (j == 3)
+            else if (margin == 3)
             {
                 star21.GetComponent<UISprite>().enabled = true;
                 star22.GetComponent<UISprite>().enabled = true;
                 star23.GetComponent<UISprite>().enabled = true;
             }
-            else if (j == 4)
+            else if (margin == 4)
             {
                 star21.GetComponent<UISprite>().enabled = true;
                 star22.GetComponent<UISprite>().enabled = true;
                 star23.GetComponent<UISprite>().enabled = true;
                 star24.GetComponent<UISprite>().enabled = true;
             }
-            else if (j == 5)
+            else if (margin == 5)
             {
                 star21.GetComponent<UISprite>().enabled = true;
                 star22.GetComponent<UISprite>().enabled = true;
