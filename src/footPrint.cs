@@ -2,25 +2,25 @@ using UnityEngine;
 
 public class footPrint : MonoBehaviour {
     
-    int i;
+    int frameCount;
     Quaternion rotFoot;
 
 	// Use this for initialization
 	void Start () 
     {
 
-        i = 0;
+        frameCount = 0;
         rotFoot = transform.rotation;
 	}
 	
 	// Update is called once per frame
 	void Update () 
     {
-        transform.rotation = Quaternion.Euler(new Vector3(0,0,0));
-	    if(i >= 100)
+        transform.rotation = Quaternion.identity;
+	    if(frameCount >= 100)
         {
             Destroy(gameObject);
         }
-        i++;
+        frameCount++;
 	}
 }

@@ -115,7 +115,7 @@ public class player1control : MonoBehaviour {
     }
     void OnCollisionStay2D(Collision2D coll) {
 
-        rb.AddForce(new Vector2(0f, 0f));
+        rb.AddForce(Vector2.zero);
     }
 
 

@@ -20,7 +20,7 @@ public class waterLevel : MonoBehaviour {
             
 		if(transform.position.y <= -4.15)
 		{
-			transform.Translate(new Vector3(0,1,0) * speed * Time.deltaTime);
+			transform.Translate(Vector3.up * speed * Time.deltaTime);
 			Debug.Log(pos);
 		}
 		
