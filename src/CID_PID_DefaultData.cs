@@ -16,11 +16,11 @@ public class CID_PID_DefaultData : MonoBehaviour {
         }
         else if (CID_PID.CID == 10004)
         {
-            s="http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID+"&Appid="+ CID_PID.PID +"";
+            s="http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID+"&Appid="+ CID_PID.PID;
         }
         else if (CID_PID.CID == 10005)
         {
-            s="http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID+"&Appid="+ CID_PID.PID +"";
+            s="http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID+"&Appid="+ CID_PID.PID;
         }
 
         return s;
@@ -38,11 +38,11 @@ public class CID_PID_DefaultData : MonoBehaviour {
         }
         else if (CID_PID.CID == 10004)
         {
-            s = "http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID + "";
+            s = "http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID;
         }
         else if (CID_PID.CID == 10005)
         {
-            s = "http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID + "";
+            s = "http://www.minetra.com/wap/index.aspx?Cid=" + CID_PID.CID;
         }
 
         return s;

@@ -98,10 +98,9 @@ public class leftFace : MonoBehaviour {
             if (rightFace.face2hit == false)
             {
                 face1hit = true;
-                ContactPoint2D con;
-                con = col.contacts[0];
-                Quaternion rot = Quaternion.FromToRotation(Vector3.up, con.normal);
-                Vector3 pos = con.point;
+                ContactPoint2D contact = col.contacts[0];
+                Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
+                Vector3 pos = contact.point;
                 Instantiate(explosionPrefab, pos, rot);
             }
             hitOnce = true;

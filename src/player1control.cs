@@ -60,7 +60,7 @@ public class player1control : MonoBehaviour {
                             {
                                 // A zero-direction ray returns the collider under the touch point,
                                 // if there is one.
-                                hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
+                                hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position), Vector2.zero);
                                 if (hit.collider != null && hit.collider.gameObject.tag == "button1")
                                 {
                                     Debug.Log("first");

@@ -42,7 +42,7 @@ public class player2Control : MonoBehaviour {
 
                         if (touch.phase == TouchPhase.Began)
                         {
-                            hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
+                            hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position), Vector2.zero);
                             if (hit.collider != null && hit.collider.gameObject.tag == "button2")
                             {
                                 Debug.Log("second");

@@ -29,10 +29,9 @@ public class rightFace : MonoBehaviour {
             if (leftFace.face1hit == false)
             {
                 face2hit = true;
-                ContactPoint2D con;
-                con = col.contacts[0];
-                Quaternion rot = Quaternion.FromToRotation(Vector3.up, con.normal);
-                Vector3 pos = con.point;
+                ContactPoint2D contact = col.contacts[0];
+                Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
+                Vector3 pos = contact.point;
                 Instantiate(explosionPrefab, pos, rot);
             }
             hitOnce = true;
