@@ -59,6 +59,13 @@ public static class Commands
 		return Host.Live().Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<UniWebView>());
 	}
 
+	// How far the object is turned, in degrees, from the angle of its x axis.
+	public static double Angle(Transform t)
+	{
+		Vector3 right = t.rotation * new Vector3(1, 0, 0);
+		return Math.Atan2(right.y, right.x) * 180 / Math.PI;
+	}
+
 	// Each active object that shows something, then the URLs opened, the sound and the GUI boxes.
 	public static string Screen()
 	{
@@ -86,8 +93,7 @@ public static class Commands
 				}
 			}
 			if (shows.Count == 0) continue;
-			Vector3 right = o.transform.rotation * new Vector3(1, 0, 0);
-			double angle = Math.Atan2(right.y, right.x) * 180 / Math.PI;
+			double angle = Angle(o.transform);
 			s.AppendLine(o.name + " at " + (Vector2)o.transform.position + (Math.Abs(angle) > 0.05 ? " turned " + angle.ToString("F1") : "") + ": " + string.Join(", ", shows));
 		}
 		foreach (string url in Host.opened) s.AppendLine("opened " + url);

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,12 +13,6 @@ public class GameTests
 		Start("homePage");
 		Run("tap PlayerTwo", "frames 1");
 		while (background != null && GameObject.Find(background) == null) Run("tap restartGame", "frames 1");
-	}
-
-	static float Angle(string name)
-	{
-		Vector3 right = GameObject.Find(name).transform.rotation * new Vector3(1, 0, 0);
-		return (float)(Math.Atan2(right.y, right.x) * 180 / Math.PI);
 	}
 
 	[Fact]
@@ -255,9 +248,9 @@ public class GameTests
 	public void RaysTurnTheBackgroundFollowsTheFigureAndTheHomeWallThrowsThePlayerUp()
 	{
 		TwoPlayers("rays");
-		float angle = Angle("rays");
+		double angle = Commands.Angle(GameObject.Find("rays").transform);
 		Run("touch button1", "touch button2", "frames 50", "hit leftLeg wall", "frames 10");
-		Assert.Equal(angle - 20 * Time.deltaTime * 63, Angle("rays"), 2);
+		Assert.Equal(angle - 20 * Time.deltaTime * 63, Commands.Angle(GameObject.Find("rays").transform), 2);
 		float offset = GameObject.Find("leftLeg").transform.position.x + 4;
 		Assert.True(offset > 0);
 		Assert.Equal(-offset / 5, Host.Live().First(o => o.name.StartsWith("BG")).transform.position.x, 3);
